@@ -58,8 +58,7 @@ public abstract class GridTile : MonoBehaviour
             }
             else if (CombatManager.selectedUnit.currentAttacksPerTurn > 0)
             {
-                // Because the range check always returns true, any enemy tile turns green while
-                // ammo remains.
+                // An enemy turns green when adjacent, or within attackRange while ammo remains.
                 if ((TileIsAdjacentToSelectedUnit() || (TileIsInsideAttackRangeOfSelectedUnit() && CombatManager.selectedUnit.currentAmmo > 0) ) && unitOnTile != null && CombatManager.selectedUnit.owner != unitOnTile.unit.owner)
                 {
                     highlightFilterRenderer.color = validInputHighlightColor;
@@ -174,11 +173,20 @@ public abstract class GridTile : MonoBehaviour
     }
     
     /// <summary>
-    /// Always returns true for now, so every tile counts as in range and only ammo limits ranged
-    /// attacks.
+    /// Chebyshev distance of at most the selected unit's attackRange, measured as in
+    /// TileIsAdjacentToSelectedUnit.
     /// </summary>
     private bool TileIsInsideAttackRangeOfSelectedUnit()
     {
-        return true;
+        if (CombatManager.selectedUnit != null)
+        {
+            int xDistance = (int)Mathf.Abs(CombatManager.selectedUnit.currentTile.position.x - position.x);
+            int yDistance = (int)Mathf.Abs(CombatManager.selectedUnit.currentTile.position.y - position.y);
+            if (xDistance <= CombatManager.selectedUnit.attackRange && yDistance <= CombatManager.selectedUnit.attackRange)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 }
