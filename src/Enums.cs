@@ -18,9 +18,6 @@ public enum GameState
     AIEmperorCombatTurn,
 }
 
-/// <summary>
-/// The trailing comma is legal; new clips are added at the end.
-/// </summary>
 public enum MusicClipName
 {
     MainMenu,
